@@ -325,6 +325,37 @@ namespace NewMaintenance
 			}
 		}
 
+		event __CMaintenance_BeginMaintEventHandler __CMaintenance_Event.BeginMaint
+		{
+			add { add_BeginMaint(value); }
+			remove { remove_BeginMaint(value); }
+		}
+		event __CMaintenance_EndMaintEventHandler __CMaintenance_Event.EndMaint
+		{
+			add { add_EndMaint(value); }
+			remove { remove_EndMaint(value); }
+		}
+		event __CMaintenance_ShutdownWindowsEventHandler __CMaintenance_Event.ShutdownWindows
+		{
+			add { add_ShutdownWindows(value); }
+			remove { remove_ShutdownWindows(value); }
+		}
+		event __CMaintenance_ShowOtherOptionsEventHandler __CMaintenance_Event.ShowOtherOptions
+		{
+			add { add_ShowOtherOptions(value); }
+			remove { remove_ShowOtherOptions(value); }
+		}
+		event __CMaintenance_SetPayCashConfigEventHandler __CMaintenance_Event.SetPayCashConfig
+		{
+			add { add_SetPayCashConfig(value); }
+			remove { remove_SetPayCashConfig(value); }
+		}
+		event __CMaintenance_ShutdownMonitorEventHandler __CMaintenance_Event.ShutdownMonitor
+		{
+			add { add_ShutdownMonitor(value); }
+			remove { remove_ShutdownMonitor(value); }
+		}
+
 		public __CMaintenance_EventProvider(object obj)
 		{
 			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) obj;
@@ -333,6 +364,22 @@ namespace NewMaintenance
 		{
 			GC.SuppressFinalize(this);
 		}
+	}
+
+	[ComImport, Guid("7314E350-7A21-4E04-B491-56C621A2EA7F"), CoClass(typeof(CMaintenanceClass))]
+	public interface CMaintenance : _CMaintenance, __CMaintenance_Event
+	{
+	}
+
+	[ComEventInterface(typeof(__CMaintenance), typeof(__CMaintenance_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+	public interface __CMaintenance_Event
+	{
+		event __CMaintenance_BeginMaintEventHandler BeginMaint;
+		event __CMaintenance_EndMaintEventHandler EndMaint;
+		event __CMaintenance_ShutdownWindowsEventHandler ShutdownWindows;
+		event __CMaintenance_ShowOtherOptionsEventHandler ShowOtherOptions;
+		event __CMaintenance_SetPayCashConfigEventHandler SetPayCashConfig;
+		event __CMaintenance_ShutdownMonitorEventHandler ShutdownMonitor;
 	}
 
 	[ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("BFC381AA-56E2-4C4A-AAEC-4E71A62E87F3"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("NewMaintenance.__CMaintenance\0\0")]
@@ -386,6 +433,12 @@ namespace NewMaintenance
 		[DispId(1610809476), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern int GetVersion([In, Out, MarshalAs(UnmanagedType.BStr)] ref string strVersion);
 
+		public virtual extern event __CMaintenance_BeginMaintEventHandler BeginMaint;
+		public virtual extern event __CMaintenance_EndMaintEventHandler EndMaint;
+		public virtual extern event __CMaintenance_ShutdownWindowsEventHandler ShutdownWindows;
+		public virtual extern event __CMaintenance_ShowOtherOptionsEventHandler ShowOtherOptions;
+		public virtual extern event __CMaintenance_SetPayCashConfigEventHandler SetPayCashConfig;
+		public virtual extern event __CMaintenance_ShutdownMonitorEventHandler ShutdownMonitor;
 	}
 
 	[ComImport, Guid("EC7AF66D-93BE-4A34-98C6-BAF6D8129DC4"), TypeLibType(TypeLibTypeFlags.FHidden)]
