@@ -1,0 +1,225 @@
+/* Stand-in for the NewMaintenance COM server (CMaintenanceClass) and for the one ole32
+ * function, CoCreateInstance, that Mono calls to create it. It keeps what it is given and
+ * answers from that; it is not the real kiosk component. Built as libole32.so. */
+#include <stdlib.h>
+#include <string.h>
+#include "oleaut32.h"
+
+typedef struct
+{
+	uint32_t Data1;
+	uint16_t Data2, Data3;
+	uint8_t Data4[8];
+} GUID;
+
+typedef HRESULT (*Method)();
+
+static const GUID CLSID_CMaintenance = { 0xBFC381AA, 0x56E2, 0x4C4A, { 0xAA, 0xEC, 0x4E, 0x71, 0xA6, 0x2E, 0x87, 0xF3 } };
+static const GUID IID_IUnknown = { 0x00000000, 0x0000, 0x0000, { 0xC0, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x46 } };
+static const GUID IID__CMaintenance = { 0x7314E350, 0x7A21, 0x4E04, { 0xB4, 0x91, 0x56, 0xC6, 0x21, 0xA2, 0xEA, 0x7F } };
+
+#define REGDB_E_CLASSNOTREG ((HRESULT)0x80040154)
+#define VERSION L"NewMaintenance stand-in 1.0"
+
+typedef struct
+{
+	int32_t type;
+	BSTR server;
+	uint8_t port, connection;
+} Module;
+
+typedef struct
+{
+	Method *vtbl;
+	uint32_t refs;
+	BSTR error, busServer, serverCom, language, serial, entity, printerSymbol, screenSymbol;
+	uint8_t port, dateType;
+	int16_t position, decimals;
+	VARIANT_BOOL clientMaint;
+	int32_t timeOut;
+	Module *modules;
+	int32_t moduleCount;
+} Maint;
+
+static int same_guid(const GUID *a, const GUID *b)
+{
+	return memcmp(a, b, sizeof(GUID)) == 0;
+}
+
+static BSTR copy(BSTR str)
+{
+	return SysAllocStringLen(str, SysStringLen(str));
+}
+
+static void keep(BSTR *field, BSTR str)
+{
+	SysFreeString(*field);
+	*field = copy(str);
+}
+
+static void set_error(Maint *m, const wchar_t *text)
+{
+	SysFreeString(m->error);
+	m->error = SysAllocStringLen(text, wcslen(text));
+}
+
+static HRESULT not_implemented(void)
+{
+	return E_NOTIMPL;
+}
+
+static uint32_t AddRef(Maint *m)
+{
+	return ++m->refs;
+}
+
+static uint32_t Release(Maint *m)
+{
+	if (--m->refs)
+		return m->refs;
+	BSTR *texts[] = { &m->error, &m->busServer, &m->serverCom, &m->language, &m->serial, &m->entity, &m->printerSymbol, &m->screenSymbol };
+	for (size_t i = 0; i < sizeof(texts) / sizeof(*texts); i++)
+		SysFreeString(*texts[i]);
+	for (int32_t i = 0; i < m->moduleCount; i++)
+		SysFreeString(m->modules[i].server);
+	free(m->modules);
+	free(m);
+	return 0;
+}
+
+static HRESULT QueryInterface(Maint *m, const GUID *iid, void **ppv)
+{
+	if (same_guid(iid, &IID_IUnknown) || same_guid(iid, &IID__CMaintenance))
+		*ppv = m;
+	else
+	{
+		*ppv = NULL;
+		return E_NOINTERFACE;
+	}
+	AddRef(m);
+	return S_OK;
+}
+
+static HRESULT GetError(Maint *m, BSTR *result)
+{
+	*result = copy(m->error);
+	return S_OK;
+}
+
+static HRESULT ResetError(Maint *m)
+{
+	keep(&m->error, NULL);
+	return S_OK;
+}
+
+static HRESULT GetCurrentMaintLanguage(Maint *m, BSTR *result)
+{
+	*result = copy(m->language);
+	return S_OK;
+}
+
+static HRESULT SetMaintTimeOut(Maint *m, int32_t timeOut)
+{
+	m->timeOut = timeOut;
+	return S_OK;
+}
+
+static HRESULT InitMaint(Maint *m, BSTR busServer, BSTR serverCom, uint8_t port, int32_t *result)
+{
+	if (!SysStringLen(busServer))
+	{
+		set_error(m, L"InitMaint: no bus server given");
+		*result = 1;
+		return S_OK;
+	}
+	keep(&m->busServer, busServer);
+	keep(&m->serverCom, serverCom);
+	m->port = port;
+	*result = 0;
+	return S_OK;
+}
+
+static HRESULT ConfigClientMaint(Maint *m, VARIANT_BOOL clientMaint, int32_t *result)
+{
+	m->clientMaint = clientMaint;
+	*result = 0;
+	return S_OK;
+}
+
+static HRESULT ConfigMaint(Maint *m, BSTR language, BSTR serial, BSTR entity, BSTR printerSymbol, BSTR screenSymbol,
+	int16_t position, int16_t decimals, uint8_t dateType, VARIANT_BOOL clientMaint, int32_t *result)
+{
+	keep(&m->language, language);
+	keep(&m->serial, serial);
+	keep(&m->entity, entity);
+	keep(&m->printerSymbol, printerSymbol);
+	keep(&m->screenSymbol, screenSymbol);
+	m->position = position;
+	m->decimals = decimals;
+	m->dateType = dateType;
+	m->clientMaint = clientMaint;
+	*result = 0;
+	return S_OK;
+}
+
+/* Registers a module (add nonzero), replacing one of the same type, or removes the one of that type. */
+static HRESULT AddModule(Maint *m, int32_t type, uint8_t add, BSTR server, uint8_t port, uint8_t connection, int32_t *result)
+{
+	int32_t i = 0;
+	while (i < m->moduleCount && m->modules[i].type != type)
+		i++;
+	if (i < m->moduleCount)
+	{
+		SysFreeString(m->modules[i].server);
+		m->modules[i] = m->modules[--m->moduleCount];
+	}
+	if (add)
+	{
+		Module *modules = realloc(m->modules, (m->moduleCount + 1) * sizeof(Module));
+		if (!modules)
+			return E_OUTOFMEMORY;
+		m->modules = modules;
+		modules[m->moduleCount++] = (Module){ type, copy(server), port, connection };
+	}
+	*result = 0;
+	return S_OK;
+}
+
+static HRESULT InitModules(Maint *m, int32_t *result)
+{
+	*result = m->moduleCount;
+	return S_OK;
+}
+
+static HRESULT GetVersion(Maint *m, BSTR *version, int32_t *result)
+{
+	SysFreeString(*version);
+	*version = SysAllocStringLen(VERSION, wcslen(VERSION));
+	*result = 0;
+	return S_OK;
+}
+
+/* IUnknown, IDispatch (not called), then _CMaintenance in its declaration order. */
+static Method maint_vtbl[] = {
+	(Method)QueryInterface, (Method)AddRef, (Method)Release,
+	not_implemented, not_implemented, not_implemented, not_implemented,
+	(Method)GetError, (Method)ResetError, not_implemented, (Method)GetCurrentMaintLanguage,
+	not_implemented, not_implemented, not_implemented, not_implemented,
+	(Method)SetMaintTimeOut, (Method)InitMaint, (Method)ConfigClientMaint, (Method)ConfigMaint,
+	(Method)AddModule, (Method)InitModules, (Method)GetVersion,
+};
+
+HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const GUID *iid, void **ppv)
+{
+	*ppv = NULL;
+	if (!same_guid(clsid, &CLSID_CMaintenance))
+		return REGDB_E_CLASSNOTREG;
+	Maint *m = calloc(1, sizeof(Maint));
+	if (!m)
+		return E_OUTOFMEMORY;
+	m->vtbl = maint_vtbl;
+	m->refs = 1;
+	HRESULT hr = QueryInterface(m, iid, ppv);
+	Release(m);
+	return hr;
+}
