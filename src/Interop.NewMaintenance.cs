@@ -37,11 +37,11 @@ namespace NewMaintenance
 
         [global::System.Runtime.InteropServices.DispIdAttribute(1610809406)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-        void GetStatusStocks([In, Out] ref global::System.Array strProductName, [In, Out] ref global::System.Array strProductStock, [In, Out] ref global::System.Array nProductStatus, [In] bool bMaintProd);
+        void GetStatusStocks([In, Out] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = global::System.Runtime.InteropServices.VarEnum.VT_VARIANT)] ref global::System.Array strProductName, [In, Out] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = global::System.Runtime.InteropServices.VarEnum.VT_VARIANT)] ref global::System.Array strProductStock, [In, Out] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = global::System.Runtime.InteropServices.VarEnum.VT_VARIANT)] ref global::System.Array nProductStatus, [In] bool bMaintProd);
 
         [global::System.Runtime.InteropServices.DispIdAttribute(1610809407)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
-        int SetClientStatus([In, Out] ref global::System.Array astrKey, [In, Out] ref global::System.Array astrValue, [In, Out] ref global::System.Array anLevelStatus);
+        int SetClientStatus([In, Out] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = global::System.Runtime.InteropServices.VarEnum.VT_VARIANT)] ref global::System.Array astrKey, [In, Out] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = global::System.Runtime.InteropServices.VarEnum.VT_VARIANT)] ref global::System.Array astrValue, [In, Out] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.SafeArray, SafeArraySubType = global::System.Runtime.InteropServices.VarEnum.VT_VARIANT)] ref global::System.Array anLevelStatus);
 
         [global::System.Runtime.InteropServices.DispIdAttribute(1610809408)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]

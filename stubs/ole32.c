@@ -30,6 +30,12 @@ typedef struct
 
 typedef struct
 {
+	BSTR key, value;
+	int32_t level;
+} Entry;
+
+typedef struct
+{
 	Method *vtbl;
 	uint32_t refs;
 	BSTR error, busServer, serverCom, language, serial, entity, printerSymbol, screenSymbol;
@@ -39,6 +45,8 @@ typedef struct
 	int32_t timeOut;
 	Module *modules;
 	int32_t moduleCount;
+	Entry *entries;
+	int32_t entryCount;
 } Maint;
 
 static int same_guid(const GUID *a, const GUID *b)
@@ -83,6 +91,12 @@ static uint32_t Release(Maint *m)
 	for (int32_t i = 0; i < m->moduleCount; i++)
 		SysFreeString(m->modules[i].server);
 	free(m->modules);
+	for (int32_t i = 0; i < m->entryCount; i++)
+	{
+		SysFreeString(m->entries[i].key);
+		SysFreeString(m->entries[i].value);
+	}
+	free(m->entries);
 	free(m);
 	return 0;
 }
@@ -115,6 +129,74 @@ static HRESULT ResetError(Maint *m)
 static HRESULT GetCurrentMaintLanguage(Maint *m, BSTR *result)
 {
 	*result = copy(m->language);
+	return S_OK;
+}
+
+/* The element at index, which must hold a VARIANT of type vt. */
+static HRESULT element(SAFEARRAY *array, int32_t index, uint16_t vt, VARIANT **result)
+{
+	HRESULT hr = SafeArrayPtrOfIndex(array, &index, (void **)result);
+	if (hr == S_OK && (*result)->vt != vt)
+		hr = DISP_E_TYPEMISMATCH;
+	return hr;
+}
+
+/* Replaces the caller's arrays with the kept entries' keys, values and levels. */
+static HRESULT GetStatusStocks(Maint *m, SAFEARRAY **productName, SAFEARRAY **productStock, SAFEARRAY **productStatus, VARIANT_BOOL maintProd)
+{
+	SAFEARRAY **arrays[] = { productName, productStock, productStatus };
+	SAFEARRAYBOUND bound = { m->entryCount, 0 };
+	for (int a = 0; a < 3; a++)
+	{
+		SAFEARRAY *result = SafeArrayCreate(VT_VARIANT, 1, &bound);
+		if (!result)
+			return E_OUTOFMEMORY;
+		SafeArrayDestroy(*arrays[a]);
+		*arrays[a] = result;
+	}
+	for (int32_t i = 0; i < m->entryCount; i++)
+	{
+		(*productName)->pvData[i] = (VARIANT){ .vt = VT_BSTR, .bstrVal = copy(m->entries[i].key) };
+		(*productStock)->pvData[i] = (VARIANT){ .vt = VT_BSTR, .bstrVal = copy(m->entries[i].value) };
+		(*productStatus)->pvData[i] = (VARIANT){ .vt = VT_I4, .lVal = m->entries[i].level };
+	}
+	return S_OK;
+}
+
+/* Keeps the key, value and level of each entry; a key given again replaces its entry. */
+static HRESULT SetClientStatus(Maint *m, SAFEARRAY **keys, SAFEARRAY **values, SAFEARRAY **levels, int32_t *result)
+{
+	long lower, upper;
+	HRESULT hr = SafeArrayGetLBound(*keys, 1, &lower);
+	if (hr == S_OK)
+		hr = SafeArrayGetUBound(*keys, 1, &upper);
+	if (hr != S_OK)
+		return hr;
+	for (long i = lower; i <= upper; i++)
+	{
+		VARIANT *key, *value, *level;
+		hr = element(*keys, i, VT_BSTR, &key);
+		if (hr == S_OK)
+			hr = element(*values, i, VT_BSTR, &value);
+		if (hr == S_OK)
+			hr = element(*levels, i, VT_I4, &level);
+		if (hr != S_OK)
+			return hr;
+		int32_t e = 0;
+		while (e < m->entryCount && wcscmp(m->entries[e].key, key->bstrVal))
+			e++;
+		if (e == m->entryCount)
+		{
+			Entry *entries = realloc(m->entries, (m->entryCount + 1) * sizeof(Entry));
+			if (!entries)
+				return E_OUTOFMEMORY;
+			m->entries = entries;
+			entries[m->entryCount++] = (Entry){ copy(key->bstrVal), NULL, 0 };
+		}
+		keep(&m->entries[e].value, value->bstrVal);
+		m->entries[e].level = level->lVal;
+	}
+	*result = m->entryCount;
 	return S_OK;
 }
 
@@ -204,7 +286,7 @@ static Method maint_vtbl[] = {
 	(Method)QueryInterface, (Method)AddRef, (Method)Release,
 	not_implemented, not_implemented, not_implemented, not_implemented,
 	(Method)GetError, (Method)ResetError, not_implemented, (Method)GetCurrentMaintLanguage,
-	not_implemented, not_implemented, not_implemented, not_implemented,
+	not_implemented, (Method)GetStatusStocks, (Method)SetClientStatus, not_implemented,
 	(Method)SetMaintTimeOut, (Method)InitMaint, (Method)ConfigClientMaint, (Method)ConfigMaint,
 	(Method)AddModule, (Method)InitModules, (Method)GetVersion,
 };

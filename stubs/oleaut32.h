@@ -42,5 +42,7 @@ uint32_t SysStringLen(BSTR str);
 void SysFreeString(BSTR str);
 SAFEARRAY *SafeArrayCreate(uint16_t vt, uint32_t cDims, SAFEARRAYBOUND *rgsabound);
 HRESULT SafeArrayDestroy(SAFEARRAY *psa);
+HRESULT SafeArrayGetLBound(SAFEARRAY *psa, uint32_t nDim, long *plLbound);
+HRESULT SafeArrayGetUBound(SAFEARRAY *psa, uint32_t nDim, long *plUbound);
 HRESULT SafeArrayPtrOfIndex(SAFEARRAY *psa, int32_t *rgIndices, void **ppv);
 HRESULT SafeArrayPutElement(SAFEARRAY *psa, int32_t *rgIndices, void *pv);

@@ -1,3 +1,4 @@
+using System;
 using NewMaintenance;
 using Xunit;
 
@@ -35,6 +36,22 @@ namespace NewMaintenance.Tests
 			Assert.Equal(0, maint.GetVersion(ref version));
 			Assert.Equal("NewMaintenance stand-in 1.0", version);
 			Assert.Equal("pt-PT", maint.GetCurrentMaintLanguage());
+		}
+
+		[Fact]
+		public void ReadsBackTheClientStatusItSet()
+		{
+			CMaintenance maint = new CMaintenance();
+			Array keys = new object[] { "coins", "notes" };
+			Array values = new object[] { "120", "8" };
+			Array levels = new object[] { 1, 2 };
+			Assert.Equal(2, maint.SetClientStatus(ref keys, ref values, ref levels));
+
+			Array names = new object[0], stocks = new object[0], statuses = new object[0];
+			maint.GetStatusStocks(ref names, ref stocks, ref statuses, true);
+			Assert.Equal(new object[] { "coins", "notes" }, names);
+			Assert.Equal(new object[] { "120", "8" }, stocks);
+			Assert.Equal(new object[] { 1, 2 }, statuses);
 		}
 	}
 }

@@ -404,10 +404,10 @@ namespace NewMaintenance
 		public virtual extern int GetCurrentAccessLevel();
 
 		[DispId(1610809406), MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void GetStatusStocks([In, Out] ref Array strProductName, [In, Out] ref Array strProductStock, [In, Out] ref Array nProductStatus, [In] bool bMaintProd);
+		public virtual extern void GetStatusStocks([In, Out, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_VARIANT)] ref Array strProductName, [In, Out, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_VARIANT)] ref Array strProductStock, [In, Out, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_VARIANT)] ref Array nProductStatus, [In] bool bMaintProd);
 
 		[DispId(1610809407), MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern int SetClientStatus([In, Out] ref Array astrKey, [In, Out] ref Array astrValue, [In, Out] ref Array anLevelStatus);
+		public virtual extern int SetClientStatus([In, Out, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_VARIANT)] ref Array astrKey, [In, Out, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_VARIANT)] ref Array astrValue, [In, Out, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_VARIANT)] ref Array anLevelStatus);
 
 		[DispId(1610809408), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void ReturnFromOtherOptions();
