@@ -1,6 +1,7 @@
 /* Stand-in for the NewMaintenance COM server (CMaintenanceClass) and for the one ole32
  * function, CoCreateInstance, that Mono calls to create it. It keeps what it is given and
  * answers from that; it is not the real kiosk component. Built as libole32.so. */
+#include <stddef.h>
 #include <stdlib.h>
 #include <string.h>
 #include "oleaut32.h"
@@ -17,8 +18,13 @@ typedef HRESULT (*Method)();
 static const GUID CLSID_CMaintenance = { 0xBFC381AA, 0x56E2, 0x4C4A, { 0xAA, 0xEC, 0x4E, 0x71, 0xA6, 0x2E, 0x87, 0xF3 } };
 static const GUID IID_IUnknown = { 0x00000000, 0x0000, 0x0000, { 0xC0, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x46 } };
 static const GUID IID__CMaintenance = { 0x7314E350, 0x7A21, 0x4E04, { 0xB4, 0x91, 0x56, 0xC6, 0x21, 0xA2, 0xEA, 0x7F } };
+static const GUID IID___CMaintenance = { 0xE16128AD, 0xE449, 0x4568, { 0x81, 0x55, 0x04, 0x7D, 0xC1, 0x90, 0xB9, 0x85 } };
+static const GUID IID_IConnectionPointContainer = { 0xB196B284, 0xBAB4, 0x101A, { 0xB6, 0x9C, 0x00, 0xAA, 0x00, 0x34, 0x1D, 0x07 } };
+static const GUID IID_IConnectionPoint = { 0xB196B286, 0xBAB4, 0x101A, { 0xB6, 0x9C, 0x00, 0xAA, 0x00, 0x34, 0x1D, 0x07 } };
 
 #define REGDB_E_CLASSNOTREG ((HRESULT)0x80040154)
+#define CONNECT_E_NOCONNECTION ((HRESULT)0x80040200)
+#define CONNECT_E_CANNOTCONNECT ((HRESULT)0x80040202)
 #define VERSION L"NewMaintenance stand-in 1.0"
 
 typedef struct
@@ -36,7 +42,14 @@ typedef struct
 
 typedef struct
 {
-	Method *vtbl;
+	void *sink;
+	uint32_t cookie;
+} Sink;
+
+/* One object: _CMaintenance, its IConnectionPointContainer and the connection point for __CMaintenance. */
+typedef struct
+{
+	Method *vtbl, *containerVtbl, *pointVtbl;
 	uint32_t refs;
 	BSTR error, busServer, serverCom, language, serial, entity, printerSymbol, screenSymbol;
 	uint8_t port, dateType;
@@ -47,7 +60,23 @@ typedef struct
 	int32_t moduleCount;
 	Entry *entries;
 	int32_t entryCount;
+	BSTR user;
+	int32_t accessLevel;
+	int otherOptionsOpen;
+	Sink *sinks;
+	int32_t sinkCount;
+	uint32_t lastCookie;
 } Maint;
+
+#define MAINT(p, vtbl) ((Maint *)((char *)(p) - offsetof(Maint, vtbl)))
+
+/* Calls slot of a COM interface pointer's vtable. */
+#define CALL(obj, slot, type, ...) ((type)(*(Method **)(obj))[slot])(obj, ##__VA_ARGS__)
+
+typedef HRESULT (*QueryInterfaceMethod)(void *, const GUID *, void **);
+typedef uint32_t (*ReleaseMethod)(void *);
+typedef void (*EventMethod)(void *);
+typedef void (*ShutdownMonitorMethod)(void *, VARIANT_BOOL *);
 
 static int same_guid(const GUID *a, const GUID *b)
 {
@@ -85,7 +114,10 @@ static uint32_t Release(Maint *m)
 {
 	if (--m->refs)
 		return m->refs;
-	BSTR *texts[] = { &m->error, &m->busServer, &m->serverCom, &m->language, &m->serial, &m->entity, &m->printerSymbol, &m->screenSymbol };
+	for (int32_t i = 0; i < m->sinkCount; i++)
+		CALL(m->sinks[i].sink, 2, ReleaseMethod);
+	free(m->sinks);
+	BSTR *texts[] = { &m->user, &m->error, &m->busServer, &m->serverCom, &m->language, &m->serial, &m->entity, &m->printerSymbol, &m->screenSymbol };
 	for (size_t i = 0; i < sizeof(texts) / sizeof(*texts); i++)
 		SysFreeString(*texts[i]);
 	for (int32_t i = 0; i < m->moduleCount; i++)
@@ -105,6 +137,8 @@ static HRESULT QueryInterface(Maint *m, const GUID *iid, void **ppv)
 {
 	if (same_guid(iid, &IID_IUnknown) || same_guid(iid, &IID__CMaintenance))
 		*ppv = m;
+	else if (same_guid(iid, &IID_IConnectionPointContainer))
+		*ppv = &m->containerVtbl;
 	else
 	{
 		*ppv = NULL;
@@ -123,6 +157,12 @@ static HRESULT GetError(Maint *m, BSTR *result)
 static HRESULT ResetError(Maint *m)
 {
 	keep(&m->error, NULL);
+	return S_OK;
+}
+
+static HRESULT GetCurrentUser(Maint *m, BSTR *result)
+{
+	*result = copy(m->user);
 	return S_OK;
 }
 
@@ -197,6 +237,20 @@ static HRESULT SetClientStatus(Maint *m, SAFEARRAY **keys, SAFEARRAY **values, S
 		m->entries[e].level = level->lVal;
 	}
 	*result = m->entryCount;
+	return S_OK;
+}
+
+static HRESULT GetCurrentAccessLevel(Maint *m, int32_t *result)
+{
+	*result = m->accessLevel;
+	return S_OK;
+}
+
+static HRESULT ReturnFromOtherOptions(Maint *m)
+{
+	if (!m->otherOptionsOpen)
+		set_error(m, L"ReturnFromOtherOptions: no other options are open");
+	m->otherOptionsOpen = 0;
 	return S_OK;
 }
 
@@ -285,11 +339,128 @@ static HRESULT GetVersion(Maint *m, BSTR *version, int32_t *result)
 static Method maint_vtbl[] = {
 	(Method)QueryInterface, (Method)AddRef, (Method)Release,
 	not_implemented, not_implemented, not_implemented, not_implemented,
-	(Method)GetError, (Method)ResetError, not_implemented, (Method)GetCurrentMaintLanguage,
-	not_implemented, (Method)GetStatusStocks, (Method)SetClientStatus, not_implemented,
+	(Method)GetError, (Method)ResetError, (Method)GetCurrentUser, (Method)GetCurrentMaintLanguage,
+	(Method)GetCurrentAccessLevel, (Method)GetStatusStocks, (Method)SetClientStatus, (Method)ReturnFromOtherOptions,
 	(Method)SetMaintTimeOut, (Method)InitMaint, (Method)ConfigClientMaint, (Method)ConfigMaint,
 	(Method)AddModule, (Method)InitModules, (Method)GetVersion,
 };
+
+static HRESULT ContainerQueryInterface(void *container, const GUID *iid, void **ppv)
+{
+	return QueryInterface(MAINT(container, containerVtbl), iid, ppv);
+}
+
+static uint32_t ContainerAddRef(void *container)
+{
+	return AddRef(MAINT(container, containerVtbl));
+}
+
+static uint32_t ContainerRelease(void *container)
+{
+	return Release(MAINT(container, containerVtbl));
+}
+
+static HRESULT FindConnectionPoint(void *container, const GUID *iid, void **point)
+{
+	Maint *m = MAINT(container, containerVtbl);
+	if (!same_guid(iid, &IID___CMaintenance))
+	{
+		*point = NULL;
+		return CONNECT_E_NOCONNECTION;
+	}
+	*point = &m->pointVtbl;
+	AddRef(m);
+	return S_OK;
+}
+
+static Method container_vtbl[] = {
+	(Method)ContainerQueryInterface, (Method)ContainerAddRef, (Method)ContainerRelease,
+	not_implemented, (Method)FindConnectionPoint,
+};
+
+/* The connection point is an object of its own to its callers, sharing the component's count. */
+static HRESULT PointQueryInterface(void *point, const GUID *iid, void **ppv)
+{
+	if (!same_guid(iid, &IID_IUnknown) && !same_guid(iid, &IID_IConnectionPoint))
+	{
+		*ppv = NULL;
+		return E_NOINTERFACE;
+	}
+	*ppv = point;
+	AddRef(MAINT(point, pointVtbl));
+	return S_OK;
+}
+
+static uint32_t PointAddRef(void *point)
+{
+	return AddRef(MAINT(point, pointVtbl));
+}
+
+static uint32_t PointRelease(void *point)
+{
+	return Release(MAINT(point, pointVtbl));
+}
+
+static HRESULT Advise(void *point, void *unknown, uint32_t *cookie)
+{
+	Maint *m = MAINT(point, pointVtbl);
+	void *sink;
+	if (!unknown || CALL(unknown, 0, QueryInterfaceMethod, &IID___CMaintenance, &sink) != S_OK)
+		return CONNECT_E_CANNOTCONNECT;
+	Sink *sinks = realloc(m->sinks, (m->sinkCount + 1) * sizeof(Sink));
+	if (!sinks)
+	{
+		CALL(sink, 2, ReleaseMethod);
+		return E_OUTOFMEMORY;
+	}
+	m->sinks = sinks;
+	sinks[m->sinkCount++] = (Sink){ sink, *cookie = ++m->lastCookie };
+	return S_OK;
+}
+
+static HRESULT Unadvise(void *point, uint32_t cookie)
+{
+	Maint *m = MAINT(point, pointVtbl);
+	for (int32_t i = 0; i < m->sinkCount; i++)
+		if (m->sinks[i].cookie == cookie)
+		{
+			CALL(m->sinks[i].sink, 2, ReleaseMethod);
+			m->sinks[i] = m->sinks[--m->sinkCount];
+			return S_OK;
+		}
+	return CONNECT_E_NOCONNECTION;
+}
+
+static Method point_vtbl[] = {
+	(Method)PointQueryInterface, (Method)PointAddRef, (Method)PointRelease,
+	not_implemented, not_implemented, (Method)Advise, (Method)Unadvise, not_implemented,
+};
+
+/* Plays the operator at the component's maintenance screen: raises event dispid of __CMaintenance
+ * (1 BeginMaint, 2 EndMaint, 3 ShutdownWindows, 4 ShowOtherOptions, 5 SetPayCashConfig,
+ * 6 ShutdownMonitor) to every advised sink. BeginMaint logs the operator in as user with
+ * accessLevel, EndMaint logs out, ShowOtherOptions opens the other options. Answers what the
+ * ShutdownMonitor handlers set, false before any. */
+VARIANT_BOOL MaintenanceOperator(Maint *m, int32_t dispid, BSTR user, int32_t accessLevel)
+{
+	VARIANT_BOOL shutdown = 0;
+	if (dispid < 1 || dispid > 6)
+		return shutdown;
+	if (dispid == 1 || dispid == 2)
+	{
+		keep(&m->user, dispid == 1 ? user : NULL);
+		m->accessLevel = dispid == 1 ? accessLevel : 0;
+	}
+	if (dispid == 4)
+		m->otherOptionsOpen = 1;
+	/* The sinks' event methods follow IUnknown and IDispatch, in __CMaintenance's order. */
+	for (int32_t i = 0; i < m->sinkCount; i++)
+		if (dispid == 6)
+			CALL(m->sinks[i].sink, 12, ShutdownMonitorMethod, &shutdown);
+		else
+			CALL(m->sinks[i].sink, 6 + dispid, EventMethod);
+	return shutdown;
+}
 
 HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const GUID *iid, void **ppv)
 {
@@ -300,6 +471,8 @@ HRESULT CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const
 	if (!m)
 		return E_OUTOFMEMORY;
 	m->vtbl = maint_vtbl;
+	m->containerVtbl = container_vtbl;
+	m->pointVtbl = point_vtbl;
 	m->refs = 1;
 	HRESULT hr = QueryInterface(m, iid, ppv);
 	Release(m);
