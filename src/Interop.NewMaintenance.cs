@@ -8,7 +8,7 @@ using System.Security;
 namespace NewMaintenance
 {
     [global::System.Runtime.InteropServices.GuidAttribute("7314E350-7A21-4E04-B491-56C621A2EA7F")]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)4304)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     public interface _CMaintenance
     {
@@ -76,8 +76,8 @@ namespace NewMaintenance
         int GetVersion([In, Out] [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] ref string strVersion);
     }
 
-    [global::System.Runtime.InteropServices.InterfaceTypeAttribute((short)2)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute((short)4240)]
+    [global::System.Runtime.InteropServices.InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("E16128AD-E449-4568-8155-047DC190B985")]
     public interface __CMaintenance
