@@ -72,10 +72,8 @@ namespace NewMaintenance
 
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-			Guid tmp1 = new Guid(new Byte[]{173,40,97,225,73,228,104,69,129,85,4,125,193,144,185,133});
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmp1, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			Guid eventsInterfaceId = typeof(__CMaintenance).GUID;
+			m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		public void add_BeginMaint(__CMaintenance_BeginMaintEventHandler handler)
@@ -86,9 +84,7 @@ namespace NewMaintenance
 					Init();
 
 				__CMaintenance_SinkHelper _SinkHelper = new __CMaintenance_SinkHelper();
-				Int32 pdwCookie = 0;
-				m_ConnectionPoint.Advise(_SinkHelper, out pdwCookie);
-				_SinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(_SinkHelper, out _SinkHelper.m_dwCookie);
 				_SinkHelper.m_BeginMaintDelegate = handler;
 				m_aEventSinkHelpers.Add(_SinkHelper);
 			}
@@ -103,7 +99,7 @@ namespace NewMaintenance
 					for ( int index = 0; index < cnt; ++index )
 					{
 						__CMaintenance_SinkHelper o = (__CMaintenance_SinkHelper) m_aEventSinkHelpers[index];
-						if ( o.m_BeginMaintDelegate != null && o.m_BeginMaintDelegate.Equals(handler) == true )
+						if ( o.m_BeginMaintDelegate != null && o.m_BeginMaintDelegate.Equals(handler) )
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(o.m_dwCookie);
@@ -127,9 +123,7 @@ namespace NewMaintenance
 					Init();
 
 				__CMaintenance_SinkHelper _SinkHelper = new __CMaintenance_SinkHelper();
-				Int32 pdwCookie = 0;
-				m_ConnectionPoint.Advise(_SinkHelper, out pdwCookie);
-				_SinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(_SinkHelper, out _SinkHelper.m_dwCookie);
 				_SinkHelper.m_EndMaintDelegate = handler;
 				m_aEventSinkHelpers.Add(_SinkHelper);
 			}
@@ -144,7 +138,7 @@ namespace NewMaintenance
 					for ( int index = 0; index < cnt; ++index )
 					{
 						__CMaintenance_SinkHelper o = (__CMaintenance_SinkHelper) m_aEventSinkHelpers[index];
-						if ( o.m_EndMaintDelegate != null && o.m_EndMaintDelegate.Equals(handler) == true )
+						if ( o.m_EndMaintDelegate != null && o.m_EndMaintDelegate.Equals(handler) )
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(o.m_dwCookie);
@@ -168,9 +162,7 @@ namespace NewMaintenance
 					Init();
 
 				__CMaintenance_SinkHelper _SinkHelper = new __CMaintenance_SinkHelper();
-				Int32 pdwCookie = 0;
-				m_ConnectionPoint.Advise(_SinkHelper, out pdwCookie);
-				_SinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(_SinkHelper, out _SinkHelper.m_dwCookie);
 				_SinkHelper.m_ShutdownWindowsDelegate = handler;
 				m_aEventSinkHelpers.Add(_SinkHelper);
 			}
@@ -185,7 +177,7 @@ namespace NewMaintenance
 					for ( int index = 0; index < cnt; ++index )
 					{
 						__CMaintenance_SinkHelper o = (__CMaintenance_SinkHelper) m_aEventSinkHelpers[index];
-						if ( o.m_ShutdownWindowsDelegate != null && o.m_ShutdownWindowsDelegate.Equals(handler) == true )
+						if ( o.m_ShutdownWindowsDelegate != null && o.m_ShutdownWindowsDelegate.Equals(handler) )
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(o.m_dwCookie);
@@ -209,9 +201,7 @@ namespace NewMaintenance
 					Init();
 
 				__CMaintenance_SinkHelper _SinkHelper = new __CMaintenance_SinkHelper();
-				Int32 pdwCookie = 0;
-				m_ConnectionPoint.Advise(_SinkHelper, out pdwCookie);
-				_SinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(_SinkHelper, out _SinkHelper.m_dwCookie);
 				_SinkHelper.m_ShowOtherOptionsDelegate = handler;
 				m_aEventSinkHelpers.Add(_SinkHelper);
 			}
@@ -226,7 +216,7 @@ namespace NewMaintenance
 					for ( int index = 0; index < cnt; ++index )
 					{
 						__CMaintenance_SinkHelper o = (__CMaintenance_SinkHelper) m_aEventSinkHelpers[index];
-						if ( o.m_ShowOtherOptionsDelegate != null && o.m_ShowOtherOptionsDelegate.Equals(handler) == true )
+						if ( o.m_ShowOtherOptionsDelegate != null && o.m_ShowOtherOptionsDelegate.Equals(handler) )
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(o.m_dwCookie);
@@ -250,9 +240,7 @@ namespace NewMaintenance
 					Init();
 
 				__CMaintenance_SinkHelper _SinkHelper = new __CMaintenance_SinkHelper();
-				Int32 pdwCookie = 0;
-				m_ConnectionPoint.Advise(_SinkHelper, out pdwCookie);
-				_SinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(_SinkHelper, out _SinkHelper.m_dwCookie);
 				_SinkHelper.m_SetPayCashConfigDelegate = handler;
 				m_aEventSinkHelpers.Add(_SinkHelper);
 			}
@@ -267,7 +255,7 @@ namespace NewMaintenance
 					for ( int index = 0; index < cnt; ++index )
 					{
 						__CMaintenance_SinkHelper o = (__CMaintenance_SinkHelper) m_aEventSinkHelpers[index];
-						if ( o.m_SetPayCashConfigDelegate != null && o.m_SetPayCashConfigDelegate.Equals(handler) == true )
+						if ( o.m_SetPayCashConfigDelegate != null && o.m_SetPayCashConfigDelegate.Equals(handler) )
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(o.m_dwCookie);
@@ -291,9 +279,7 @@ namespace NewMaintenance
 					Init();
 
 				__CMaintenance_SinkHelper _SinkHelper = new __CMaintenance_SinkHelper();
-				Int32 pdwCookie = 0;
-				m_ConnectionPoint.Advise(_SinkHelper, out pdwCookie);
-				_SinkHelper.m_dwCookie = pdwCookie;
+				m_ConnectionPoint.Advise(_SinkHelper, out _SinkHelper.m_dwCookie);
 				_SinkHelper.m_ShutdownMonitorDelegate = handler;
 				m_aEventSinkHelpers.Add(_SinkHelper);
 			}
@@ -308,7 +294,7 @@ namespace NewMaintenance
 					for ( int index = 0; index < cnt; ++index )
 					{
 						__CMaintenance_SinkHelper o = (__CMaintenance_SinkHelper) m_aEventSinkHelpers[index];
-						if ( o.m_ShutdownMonitorDelegate != null && o.m_ShutdownMonitorDelegate.Equals(handler) == true )
+						if ( o.m_ShutdownMonitorDelegate != null && o.m_ShutdownMonitorDelegate.Equals(handler) )
 						{
 							m_aEventSinkHelpers.RemoveAt(index);
 							m_ConnectionPoint.Unadvise(o.m_dwCookie);
