@@ -46,10 +46,10 @@ namespace NewMaintenance
 				m_SetPayCashConfigDelegate();
 		}
 
-		public void ShutdownMonitor(ref bool value)
+		public void ShutdownMonitor(ref bool bShutdown)
 		{
 			if ( m_ShutdownMonitorDelegate != null )
-				m_ShutdownMonitorDelegate(ref value);
+				m_ShutdownMonitorDelegate(ref bShutdown);
 		}
 
 		internal __CMaintenance_SinkHelper()
